@@ -9,7 +9,7 @@ SELECT f.Funds_ID, f.CreateUserID, f.CreateDate, f.FundDesc, f.MainAccount_ID, a
        f.FundPrice, f.FundTypes_ID, t.FundTypesTitle, f.FundDate, f.IsOk, f.IsOk = 0 AS AllowDelete, f.IsOk = 0 AS AllowEdit
 FROM Samoon.Funds AS f
 JOIN Accounts.MainAccount AS a ON a.MainAccount_ID = f.MainAccount_ID
-JOIN Employment.DepartmentInfo AS d ON d.DepartmentInfo_ID = f.DepartmentInfo_ID
+JOIN Person.DepartmentInfo AS d ON d.DepartmentInfo_ID = f.DepartmentInfo_ID
 JOIN Samoon.FundTypes AS t ON t.FundTypes_ID = f.FundTypes_ID
 WHERE f.CreateUserID = @CurrentUserId AND f.IsDeleted = 0
 ORDER BY f.Funds_ID;
@@ -46,4 +46,132 @@ SELECT MainAccount_ID AS Value, AccountName AS Text FROM Accounts.MainAccount WH
 GO
 CREATE PROCEDURE Samoon.GetFundTyps @CurrentUserID AS
 SELECT FundTypes_ID AS Value, FundTypesTitle AS Text FROM Samoon.FundTypes ORDER BY FundTypes_ID;
+GO
+
+-- Leave requests and the manager's decision (InOutRepository). A report shows a person's rows to that person
+-- and their manager; @PersonInfo_ID 0 shows every person the current user may see.
+CREATE PROCEDURE Employment.VacationRequestIns @PersonInfo_ID, @CreateUserID, @InOutType_ID, @FromDate, @ToDate, @FromTime, @ToTime,
+    @EmployeeDesc, @Destination, @RequestTypeForm, @ReplacePersonInfo_ID AS
+INSERT INTO Employment.VacationRequest (PersonInfo_ID, CreateUserID, InOutType_ID, FromDate, ToDate, FromTime, ToTime, EmployeeDesc,
+    Destination, RequestTypeForm, ReplacePersonInfo_ID)
+VALUES (@PersonInfo_ID, @CreateUserID, @InOutType_ID, @FromDate, @ToDate, @FromTime, @ToTime, @EmployeeDesc, @Destination,
+    @RequestTypeForm, @ReplacePersonInfo_ID);
+SELECT last_insert_rowid() AS Id, 'Leave request submitted' AS Message;
+GO
+CREATE PROCEDURE Employment.VacationRequestDelete @CreateUserID, @VacationRequest_ID AS
+UPDATE Employment.VacationRequest SET IsDeleted = 1
+WHERE VacationRequest_ID = @VacationRequest_ID AND CreateUserID = @CreateUserID AND IsOk IS NULL AND IsDeleted = 0;
+SELECT CASE WHEN changes() = 1 THEN @VacationRequest_ID ELSE 0 END AS Id,
+       CASE WHEN changes() = 1 THEN 'Leave request deleted' ELSE 'Refused: only its creator deletes a request, before it is decided' END AS Message;
+GO
+CREATE PROCEDURE Samoon.VacationRequestReport @CurrentUserID, @PersonInfo_ID, @FromDate, @ToDate AS
+SELECT v.VacationRequest_ID, p.FullNameWithID, v.FromDate, v.ToDate, v.FromTime, v.ToTime, t.TypeName, v.EmployeeDesc, v.ManagerDesc,
+       r.FullNameWithID AS ReplaceFullNameWithID, v.RequestDate, p.DepName, v.ReplacePersonInfo_ID, v.InOutType_ID, v.PersonInfo_ID,
+       v.CreateUserID = @CurrentUserID AND v.IsOk IS NULL AS AllowDelete, v.CreateUserID = @CurrentUserID AND v.IsOk IS NULL AS AllowEdit
+FROM Employment.VacationRequest AS v
+JOIN Person.Staff AS p ON p.PersonInfo_ID = v.PersonInfo_ID
+JOIN InOut.InOutType AS t ON t.InOutType_ID = v.InOutType_ID
+LEFT JOIN Person.PersonInfo AS r ON r.PersonInfo_ID = v.ReplacePersonInfo_ID
+WHERE v.IsDeleted = 0 AND v.FromDate <= @ToDate AND v.ToDate >= @FromDate
+  AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID) AND @PersonInfo_ID IN (0, p.PersonInfo_ID)
+ORDER BY v.FromDate, v.VacationRequest_ID;
+GO
+-- The person's manager decides once; an approved request becomes a detail row of its type a day.
+CREATE PROCEDURE Samoon.AddVacationRequestToInOut @CurrentUserID, @VacationRequest_ID, @IsOk, @ManagerDesc, @Fromdate, @ToDate,
+    @InOutType_ID, @FromTime, @ToTime, @ReplacePersonInfo_ID AS
+UPDATE Employment.VacationRequest AS v
+SET IsOk = @IsOk, ManagerDesc = @ManagerDesc, FromDate = COALESCE(@Fromdate, FromDate), ToDate = COALESCE(@ToDate, ToDate),
+    InOutType_ID = COALESCE(NULLIF(@InOutType_ID, 0), InOutType_ID), FromTime = COALESCE(@FromTime, FromTime),
+    ToTime = COALESCE(@ToTime, ToTime), ReplacePersonInfo_ID = COALESCE(@ReplacePersonInfo_ID, ReplacePersonInfo_ID)
+WHERE VacationRequest_ID = @VacationRequest_ID AND IsOk IS NULL AND IsDeleted = 0
+  AND @CurrentUserID = (SELECT ManagerPersonInfo_ID FROM Person.Staff WHERE PersonInfo_ID = v.PersonInfo_ID);
+WITH RECURSIVE Days(WorkDate) AS (
+    SELECT FromDate FROM Employment.VacationRequest
+    WHERE VacationRequest_ID = @VacationRequest_ID AND IsOk = 1
+      AND NOT EXISTS (SELECT 1 FROM Employment.InOutDetail WHERE VacationRequest_ID = @VacationRequest_ID)
+    UNION ALL
+    SELECT date(WorkDate, '+1 day') FROM Days
+    WHERE WorkDate < (SELECT ToDate FROM Employment.VacationRequest WHERE VacationRequest_ID = @VacationRequest_ID))
+INSERT INTO Employment.InOutDetail (PersonInfo_ID, WorkDate, InOutType_ID, InTime, OutTime, Comment, ReplacePersonInfo_ID, VacationRequest_ID)
+SELECT v.PersonInfo_ID, d.WorkDate, v.InOutType_ID, v.FromTime, v.ToTime, v.EmployeeDesc, v.ReplacePersonInfo_ID, v.VacationRequest_ID
+FROM Days AS d, Employment.VacationRequest AS v
+WHERE v.VacationRequest_ID = @VacationRequest_ID;
+GO
+
+-- Attendance report, forgotten punch, monthly shift plan and week calendar (InOutRepository)
+CREATE PROCEDURE Employment.InOutDetailReport @CurrentUserID, @PersonInfo_ID, @FromDate, @ToDate, @FormName AS
+SELECT i.InOutDetail_ID, p.FullNameWithID, r.FullNameWithID AS ReplaceFullNameWithID, i.WorkDate, w.DayName AS WorkDayName, t.TypeName,
+       i.InTime, i.OutTime, i.Comment, i.ForgetTime, p.DepName, t.Color
+FROM Employment.InOutDetail AS i
+JOIN InOut.InOutType AS t ON t.InOutType_ID = i.InOutType_ID
+JOIN InOut.WeekDay AS w ON w.DayNo = CAST(strftime('%w', i.WorkDate) AS INTEGER)
+JOIN Person.Staff AS p ON p.PersonInfo_ID = i.PersonInfo_ID
+LEFT JOIN Person.PersonInfo AS r ON r.PersonInfo_ID = i.ReplacePersonInfo_ID
+WHERE t.FormName = @FormName AND i.WorkDate BETWEEN @FromDate AND @ToDate
+  AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID) AND @PersonInfo_ID IN (0, p.PersonInfo_ID)
+ORDER BY i.WorkDate, p.PersonInfo_ID, i.InTime;
+GO
+CREATE PROCEDURE InOut.GetInOutTypes @FormName AS
+SELECT InOutType_ID AS Value, TypeName AS Text FROM InOut.InOutType WHERE FormName = @FormName ORDER BY InOutType_ID;
+GO
+CREATE PROCEDURE Employment.InOutDetailUpdate @CurrentUserID, @InOutDetail_ID, @Time1 AS
+UPDATE Employment.InOutDetail AS i SET ForgetTime = @Time1
+WHERE InOutDetail_ID = @InOutDetail_ID
+  AND EXISTS (SELECT 1 FROM Person.Staff AS p WHERE p.PersonInfo_ID = i.PersonInfo_ID AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID));
+SELECT CASE WHEN changes() = 1 THEN @InOutDetail_ID ELSE 0 END AS Id,
+       CASE WHEN changes() = 1 THEN 'Forgotten time saved' ELSE 'Refused: no such row of yours or your staff' END AS Message;
+GO
+-- A row a planned day, with the first two detail rows of that day.
+CREATE PROCEDURE Employment.InOutMonthTemplate @CurrentUserID, @PersonInfo_ID, @FromDate, @ToDate, @FormName AS
+WITH Detail AS (
+    SELECT i.*, t.TypeName, ROW_NUMBER() OVER (PARTITION BY i.PersonInfo_ID, i.WorkDate ORDER BY i.InTime, i.InOutDetail_ID) AS No
+    FROM Employment.InOutDetail AS i JOIN InOut.InOutType AS t ON t.InOutType_ID = i.InOutType_ID)
+SELECT p.FullNameWithID, o.WorkDate, w.DayName AS WorkDayName, t.TemplateName, o.TimeIn1 AS InTime1, o.TimeIn2 AS InTime2,
+       o.TimeOut1 AS OutTime1, o.TimeOut2 AS OutTime2, o.Inout_ID AS InOut_ID, d1.InTime AS In1, d1.OutTime AS Out1, d1.TypeName AS TypeName1,
+       d2.InTime AS In2, d2.OutTime AS Out2, d2.TypeName AS TypeName2, o.InOutTemplate_ID AS TempId, t.Color
+FROM Employment.InOut AS o
+JOIN Person.Staff AS p ON p.PersonInfo_ID = o.PersonInfo_ID
+JOIN Employment.InOutTemplate AS t ON t.InOutTemplate_ID = o.InOutTemplate_ID
+JOIN InOut.WeekDay AS w ON w.DayNo = CAST(strftime('%w', o.WorkDate) AS INTEGER)
+LEFT JOIN Detail AS d1 ON d1.PersonInfo_ID = o.PersonInfo_ID AND d1.WorkDate = o.WorkDate AND d1.No = 1
+LEFT JOIN Detail AS d2 ON d2.PersonInfo_ID = o.PersonInfo_ID AND d2.WorkDate = o.WorkDate AND d2.No = 2
+WHERE o.WorkDate BETWEEN @FromDate AND @ToDate
+  AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID) AND @PersonInfo_ID IN (0, p.PersonInfo_ID)
+ORDER BY p.PersonInfo_ID, o.WorkDate;
+GO
+CREATE PROCEDURE Employment.GetInOutTemplate @CurrentUserID AS
+SELECT InOutTemplate_ID, TemplateName, TimeIn1, TimeIn2, TimeOut1, TimeOut2 FROM Employment.InOutTemplate ORDER BY InOutTemplate_ID;
+GO
+-- A day's template; a time not given is the template's.
+CREATE PROCEDURE Employment.InOutMonthTemplateUpdate @CurrentUserID, @Inout_ID, @InOutTemplate_ID, @TimeIn1, @TimeOut1, @TimeIn2, @TimeOut2 AS
+UPDATE Employment.InOut AS o
+SET InOutTemplate_ID = t.InOutTemplate_ID, TimeIn1 = COALESCE(@TimeIn1, t.TimeIn1), TimeOut1 = COALESCE(@TimeOut1, t.TimeOut1),
+    TimeIn2 = COALESCE(@TimeIn2, t.TimeIn2), TimeOut2 = COALESCE(@TimeOut2, t.TimeOut2)
+FROM Employment.InOutTemplate AS t
+WHERE t.InOutTemplate_ID = @InOutTemplate_ID AND o.Inout_ID = @Inout_ID
+  AND EXISTS (SELECT 1 FROM Person.Staff AS p WHERE p.PersonInfo_ID = o.PersonInfo_ID AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID));
+SELECT CASE WHEN changes() = 1 THEN @Inout_ID ELSE 0 END AS Id,
+       CASE WHEN changes() = 1 THEN 'Day planned' ELSE 'Refused: no such day of yours or your staff, or no such template' END AS Message;
+GO
+-- A row a person of the department; A/B is 1 where that day of the 7 from @fromdate plans a first/second shift.
+CREATE PROCEDURE InOut.WeekCalendar @DepartmentInfo_ID, @fromdate, @FromSamoon, @CurrentUserID, @Mode AS
+SELECT p.DepartmentInfo_ID, p.DepName, p.UserGroupName, p.FullNameWithID,
+       MAX(o.Day = 6 AND o.TimeIn1 IS NOT NULL) AS SaturdayA, MAX(o.Day = 6 AND o.TimeIn2 IS NOT NULL) AS SaturdayB,
+       MAX(o.Day = 0 AND o.TimeIn1 IS NOT NULL) AS SundayA, MAX(o.Day = 0 AND o.TimeIn2 IS NOT NULL) AS SundayB,
+       MAX(o.Day = 1 AND o.TimeIn1 IS NOT NULL) AS MondayA, MAX(o.Day = 1 AND o.TimeIn2 IS NOT NULL) AS MondayB,
+       MAX(o.Day = 2 AND o.TimeIn1 IS NOT NULL) AS TuesdayA, MAX(o.Day = 2 AND o.TimeIn2 IS NOT NULL) AS TuesdayB,
+       MAX(o.Day = 3 AND o.TimeIn1 IS NOT NULL) AS WednesdayA, MAX(o.Day = 3 AND o.TimeIn2 IS NOT NULL) AS WednesdayB,
+       MAX(o.Day = 4 AND o.TimeIn1 IS NOT NULL) AS ThursdayA, MAX(o.Day = 4 AND o.TimeIn2 IS NOT NULL) AS ThursdayB,
+       MAX(o.Day = 5 AND o.TimeIn1 IS NOT NULL) AS FridayA, MAX(o.Day = 5 AND o.TimeIn2 IS NOT NULL) AS FridayB
+FROM Person.Staff AS p
+LEFT JOIN (SELECT PersonInfo_ID, TimeIn1, TimeIn2, CAST(strftime('%w', WorkDate) AS INTEGER) AS Day FROM Employment.InOut
+           WHERE WorkDate BETWEEN @fromdate AND date(@fromdate, '+6 days')) AS o ON o.PersonInfo_ID = p.PersonInfo_ID
+WHERE p.DepartmentInfo_ID = @DepartmentInfo_ID
+GROUP BY p.PersonInfo_ID
+ORDER BY p.PersonInfo_ID;
+GO
+CREATE PROCEDURE Samoon.GetMyDepartments @CurrentUserID, @FormName AS
+SELECT DepartmentInfo_ID AS Value, DepName AS Text FROM Person.DepartmentInfo
+WHERE ManagerPersonInfo_ID = @CurrentUserID OR DepartmentInfo_ID = (SELECT DepartmentInfo_ID FROM Person.PersonInfo WHERE PersonInfo_ID = @CurrentUserID)
+ORDER BY DepartmentInfo_ID;
 GO

@@ -1,7 +1,7 @@
 -- The SQL Server stand-in: the tables that the procedures of Procedures.sql use, in SQLite, and the seed rows of a
 -- small company: two departments, each with a manager and staff. Dates are 'yyyy-mm-dd' text, times 'hh:mm'.
 
-CREATE TABLE Employment.DepartmentInfo (
+CREATE TABLE Person.DepartmentInfo (
     DepartmentInfo_ID INTEGER PRIMARY KEY,
     DepName TEXT NOT NULL,
     ManagerPersonInfo_ID INTEGER NOT NULL);
@@ -13,7 +13,12 @@ CREATE TABLE Person.PersonInfo (
     DepartmentInfo_ID INTEGER NOT NULL,
     UserGroupName TEXT NOT NULL);
 
-INSERT INTO Employment.DepartmentInfo VALUES (1, 'Sales', 1), (2, 'Warehouse', 4);
+-- A person with the department's name and manager: a person's manager is their department's manager.
+CREATE VIEW Person.Staff AS
+SELECT p.PersonInfo_ID, p.FullNameWithID, p.DepartmentInfo_ID, p.UserGroupName, d.DepName, d.ManagerPersonInfo_ID
+FROM PersonInfo AS p JOIN DepartmentInfo AS d ON d.DepartmentInfo_ID = p.DepartmentInfo_ID;
+
+INSERT INTO Person.DepartmentInfo VALUES (1, 'Sales', 1), (2, 'Warehouse', 4);
 INSERT INTO Person.PersonInfo (PersonInfo_ID, FullName, DepartmentInfo_ID, UserGroupName) VALUES
     (1, 'Ali Ahmadi', 1, 'Managers'), (2, 'Sara Karimi', 1, 'Sellers'), (3, 'Reza Moradi', 1, 'Sellers'),
     (4, 'Maryam Hosseini', 2, 'Managers'), (5, 'Omid Rahimi', 2, 'Storekeepers');
@@ -51,3 +56,83 @@ INSERT INTO Accounts.MainAccount VALUES
 INSERT INTO Samoon.FundTypes VALUES (1, 'Office supplies'), (2, 'Transport'), (3, 'Meals');
 INSERT INTO Samoon.Funds (CreateUserID, CreateDate, FundDesc, MainAccount_ID, DepartmentInfo_ID, FundPrice, FundTypes_ID, FundDate, IsOk) VALUES
     (2, '2026-11-20', 'Printer paper', 1, 1, 200000, 1, '2026-11-20', 1);
+
+-- Leave and attendance: in/out types of a form, leave requests, shift templates, a day's plan (InOut) and what
+-- was done that day (InOutDetail).
+CREATE TABLE InOut.InOutType (
+    InOutType_ID INTEGER PRIMARY KEY,
+    TypeName TEXT NOT NULL,
+    FormName TEXT NOT NULL,
+    Color TEXT);
+
+CREATE TABLE InOut.WeekDay (
+    DayNo INTEGER PRIMARY KEY, -- strftime('%w'): 0 for Sunday
+    DayName TEXT NOT NULL);
+
+CREATE TABLE Employment.VacationRequest (
+    VacationRequest_ID INTEGER PRIMARY KEY,
+    PersonInfo_ID INTEGER NOT NULL,
+    CreateUserID INTEGER NOT NULL,
+    InOutType_ID INTEGER NOT NULL,
+    FromDate TEXT NOT NULL,
+    ToDate TEXT NOT NULL,
+    FromTime TEXT,
+    ToTime TEXT,
+    EmployeeDesc TEXT,
+    Destination TEXT,
+    RequestTypeForm TEXT,
+    ReplacePersonInfo_ID INTEGER,
+    RequestDate TEXT NOT NULL DEFAULT (date('now')),
+    IsOk INTEGER, -- null until the manager decides
+    ManagerDesc TEXT,
+    IsDeleted INTEGER NOT NULL DEFAULT 0);
+
+CREATE TABLE Employment.InOutTemplate (
+    InOutTemplate_ID INTEGER PRIMARY KEY,
+    TemplateName TEXT NOT NULL,
+    TimeIn1 TEXT,
+    TimeOut1 TEXT,
+    TimeIn2 TEXT,
+    TimeOut2 TEXT,
+    Color TEXT);
+
+CREATE TABLE Employment.InOut (
+    Inout_ID INTEGER PRIMARY KEY,
+    PersonInfo_ID INTEGER NOT NULL,
+    WorkDate TEXT NOT NULL,
+    InOutTemplate_ID INTEGER NOT NULL,
+    TimeIn1 TEXT,
+    TimeOut1 TEXT,
+    TimeIn2 TEXT,
+    TimeOut2 TEXT);
+
+CREATE TABLE Employment.InOutDetail (
+    InOutDetail_ID INTEGER PRIMARY KEY,
+    PersonInfo_ID INTEGER NOT NULL,
+    WorkDate TEXT NOT NULL,
+    InOutType_ID INTEGER NOT NULL,
+    InTime TEXT,
+    OutTime TEXT,
+    Comment TEXT,
+    ForgetTime TEXT,
+    ReplacePersonInfo_ID INTEGER,
+    VacationRequest_ID INTEGER);
+
+INSERT INTO InOut.InOutType VALUES
+    (1, 'Present', 'Attendance', '#4caf50'), (2, 'Daily leave', 'Vacation', '#2196f3'), (3, 'Sick leave', 'Vacation', '#9c27b0'),
+    (4, 'Hourly leave', 'Vacation', '#03a9f4'), (5, 'Mission', 'Mission', '#ff9800');
+INSERT INTO InOut.WeekDay VALUES (0, 'Sunday'), (1, 'Monday'), (2, 'Tuesday'), (3, 'Wednesday'), (4, 'Thursday'), (5, 'Friday'), (6, 'Saturday');
+INSERT INTO Employment.InOutTemplate VALUES
+    (1, 'Morning', '08:00', '16:00', NULL, NULL, '#c8e6c9'), (2, 'Split', '08:00', '12:00', '16:00', '20:00', '#fff9c4'),
+    (3, 'Off', NULL, NULL, NULL, NULL, '#eeeeee');
+-- A week of attendance, Saturday 2026-12-05 to Friday 2026-12-11: Friday off, Reza on split shifts.
+WITH RECURSIVE Days(WorkDate) AS (SELECT '2026-12-05' UNION ALL SELECT date(WorkDate, '+1 day') FROM Days WHERE WorkDate < '2026-12-11')
+INSERT INTO Employment.InOut (PersonInfo_ID, WorkDate, InOutTemplate_ID, TimeIn1, TimeOut1, TimeIn2, TimeOut2)
+SELECT p.PersonInfo_ID, d.WorkDate, t.InOutTemplate_ID, t.TimeIn1, t.TimeOut1, t.TimeIn2, t.TimeOut2
+FROM Days AS d, Person.PersonInfo AS p
+JOIN Employment.InOutTemplate AS t ON t.InOutTemplate_ID = CASE WHEN strftime('%w', d.WorkDate) = '5' THEN 3 WHEN p.PersonInfo_ID = 3 THEN 2 ELSE 1 END
+WHERE p.PersonInfo_ID IN (2, 3, 5);
+INSERT INTO Employment.InOutDetail (PersonInfo_ID, WorkDate, InOutType_ID, InTime, OutTime)
+SELECT PersonInfo_ID, WorkDate, 1, TimeIn1, TimeOut1 FROM Employment.InOut WHERE TimeIn1 IS NOT NULL
+UNION ALL
+SELECT PersonInfo_ID, WorkDate, 1, TimeIn2, TimeOut2 FROM Employment.InOut WHERE TimeIn2 IS NOT NULL;
