@@ -120,5 +120,49 @@ namespace Calritra.Hrm.Tests
             var row = inOut.VacationRequestReport(December(5, 5)).Single();
             Assert.Equal((null, null, null), (row.FromTime, row.ToTime, row.ReplacePersonInfo_ID));
         }
+
+        [Fact]
+        public void APeriodsPayslipSumsItsLines()
+        {
+            var payslip = inOut.SalaryReport(new SalaryParams { CurrentUserID = 3, PersonInfo_ID = 3, Salary_ID = 2 }).Single();
+            var lines = inOut.SalaryDetailsReport(new SalaryDetailParams { CurrentUserID = 3, PersonInfo_ID = 3, SalaryDetails_ID = payslip.SalaryDetails_ID });
+
+            Assert.Equal(("Reza Moradi (3)", "November 2026"), (payslip.FullNameWithID, payslip.SalaryDesc));
+            Assert.Equal(lines.Where(l => l.PriceType == 1).Sum(l => l.Price), payslip.SumSalaryPayment);
+            Assert.Equal(lines.Where(l => l.PriceType == 2).Sum(l => l.Price), payslip.SumSubtract);
+            Assert.Equal(payslip.SumSalaryPayment - payslip.SumSubtract, payslip.NetPaymentPrice);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, lines.Select(l => l.OrderNo));
+            Assert.Equal(new[] { "October 2026", "November 2026" }, inOut.SalaryPeriod(3).Select(p => p.Text));
+        }
+
+        [Fact]
+        public void WithNoPeriodEveryPayslipOfThePersonAndNoneOfAnother()
+        {
+            Assert.Equal(new long[] { 1, 2 }, inOut.SalaryReport(new SalaryParams { CurrentUserID = 1, PersonInfo_ID = 3 }).Select(p => p.Salary_ID));
+            Assert.Empty(inOut.SalaryReport(new SalaryParams { CurrentUserID = 2, PersonInfo_ID = 3 }));
+        }
+
+        [Fact]
+        public void APeriodsPersonnelRecord()
+        {
+            var record = inOut.PersonelRecord(new PersonelRecordParams { CurrentUserId = 1, Salary_ID = 1 });
+
+            Assert.Equal(new[] { "Sara Karimi (2)", "Reza Moradi (3)" }, record.Select(r => r.FullNameWithID));
+            Assert.All(record, r => Assert.Equal((26, 208), (r.WorkPerDay, r.WorkPerHour)));
+        }
+
+        [Fact]
+        public void ARequestTakesItsTypesDefaultTextAndItsManagerDecides()
+        {
+            inOut.EmployeeRequestIns(new EmployRequestIns { CurrentUserID = 3, PersonInfo_ID = 3, EmployeeRequestTypes_ID = 1 });
+            var request = inOut.EmployeeRequestReport(3).Single();
+            Assert.Equal(inOut.GetEmployeeRequestTypes(3).Single(t => t.EmployeeRequestTypes_ID == 1).DefaultText, request.RequestText);
+            Assert.True(request.AllowDelete);
+
+            inOut.EmployeeRequestUpdate(new EmployRequestUpdate { CurrentUserid = 1, EmployeeRequests_ID = request.EmployeeRequests_ID, IsManagerOk = true, ManagerDesc = "Issued" });
+            var decided = inOut.EmployeeRequestReport(1).Single();
+            Assert.Equal((true, "Issued", "Ali Ahmadi (1)", false), (decided.IsManagerOk, decided.ManagerDesc, decided.ManagerFullNameWithID, decided.AllowDelete));
+            Assert.Equal(0, inOut.EmployeeRequestDelete(new EmployRequestDelete { CurrentUserid = 3, EmployeeRequests_ID = request.EmployeeRequests_ID }).Single().Id);
+        }
     }
 }

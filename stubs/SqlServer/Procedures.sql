@@ -175,3 +175,77 @@ SELECT DepartmentInfo_ID AS Value, DepName AS Text FROM Person.DepartmentInfo
 WHERE ManagerPersonInfo_ID = @CurrentUserID OR DepartmentInfo_ID = (SELECT DepartmentInfo_ID FROM Person.PersonInfo WHERE PersonInfo_ID = @CurrentUserID)
 ORDER BY DepartmentInfo_ID;
 GO
+
+-- Payslips and the personnel record (InOutRepository)
+CREATE PROCEDURE Samoon.SalaryReport @CurrentUserID, @PersonInfo_ID, @Salary_ID AS
+SELECT p.FullNameWithID, s.SalaryDesc, s.Salary_ID, d.SalaryDetails_ID, s.InOutFromDate, s.InOutToDate, d.PersonInfo_ID, p.DepName,
+       d.BaseSalary, d.WorkPerDay, d.WorkPerHour, d.OverTimePrice, d.DeductionWorkTime,
+       i.SumSalaryPayment, i.SumSubtract, i.SumSalaryPayment - i.SumSubtract AS NetPaymentPrice
+FROM Salary.SalaryDetails AS d
+JOIN Salary.SalaryPeriod AS s ON s.Salary_ID = d.Salary_ID
+JOIN Person.Staff AS p ON p.PersonInfo_ID = d.PersonInfo_ID
+JOIN (SELECT SalaryDetails_ID, SUM(CASE PriceType WHEN 1 THEN Price ELSE 0 END) AS SumSalaryPayment,
+             SUM(CASE PriceType WHEN 2 THEN Price ELSE 0 END) AS SumSubtract
+      FROM Salary.SalaryDetailItem GROUP BY SalaryDetails_ID) AS i ON i.SalaryDetails_ID = d.SalaryDetails_ID
+WHERE (@Salary_ID IS NULL OR d.Salary_ID = @Salary_ID)
+  AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID) AND @PersonInfo_ID IN (0, p.PersonInfo_ID)
+ORDER BY s.Salary_ID, p.PersonInfo_ID;
+GO
+CREATE PROCEDURE Samoon.SalaryDetailsReport @CurrentUserID, @PersonInfo_ID, @SalaryDetails_ID AS
+SELECT i.Price, i.Title, i.PriceType, i.OrderNo
+FROM Salary.SalaryDetailItem AS i
+JOIN Salary.SalaryDetails AS d ON d.SalaryDetails_ID = i.SalaryDetails_ID
+JOIN Person.Staff AS p ON p.PersonInfo_ID = d.PersonInfo_ID
+WHERE i.SalaryDetails_ID = @SalaryDetails_ID
+  AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID) AND @PersonInfo_ID IN (0, p.PersonInfo_ID)
+ORDER BY i.OrderNo;
+GO
+CREATE PROCEDURE Salary.GetSalaryPeriods @CurrentUserID AS
+SELECT Salary_ID AS Value, SalaryDesc AS Text FROM Salary.SalaryPeriod
+WHERE Salary_ID IN (SELECT Salary_ID FROM Salary.SalaryDetails WHERE PersonInfo_ID = @CurrentUserID)
+ORDER BY Salary_ID;
+GO
+CREATE PROCEDURE Person.PersonelRecord @CurrentUserId, @Salary_ID AS
+SELECT p.FullNameWithID, d.WorkPerHour, d.WorkPerDay, d.OverTimePrice, d.DeductionWorkTime
+FROM Salary.SalaryDetails AS d
+JOIN Person.Staff AS p ON p.PersonInfo_ID = d.PersonInfo_ID
+WHERE d.Salary_ID = @Salary_ID AND @CurrentUserId IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID)
+ORDER BY p.PersonInfo_ID;
+GO
+
+-- Employee requests (InOutRepository): addressed to the person's manager, who decides once.
+CREATE PROCEDURE Employment.EmployeeRequestIns @CurrentUserid, @PersonInfo_ID, @RequestText, @EmployeeRequestTypes_ID AS
+INSERT INTO Employment.EmployeeRequests (PersonInfo_ID, CreateUserID, EmployeeRequestTypes_ID, RequestText, ManagerPersonInfo_ID)
+SELECT p.PersonInfo_ID, @CurrentUserid, t.EmployeeRequestTypes_ID, COALESCE(@RequestText, t.DefaultText), p.ManagerPersonInfo_ID
+FROM Person.Staff AS p, Employment.EmployeeRequestTypes AS t
+WHERE p.PersonInfo_ID = @PersonInfo_ID AND t.EmployeeRequestTypes_ID = @EmployeeRequestTypes_ID;
+SELECT CASE WHEN changes() = 1 THEN last_insert_rowid() ELSE 0 END AS Id,
+       CASE WHEN changes() = 1 THEN 'Request submitted' ELSE 'Refused: no such person or request type' END AS Message;
+GO
+CREATE PROCEDURE Employment.EmployeeRequestUpdate @CurrentUserid, @EmployeeRequests_ID, @ManagerDesc, @IsManagerOk AS
+UPDATE Employment.EmployeeRequests SET IsManagerOk = @IsManagerOk, ManagerDesc = @ManagerDesc, ConfirmDate = date('now')
+WHERE EmployeeRequests_ID = @EmployeeRequests_ID AND ManagerPersonInfo_ID = @CurrentUserid AND IsManagerOk IS NULL AND IsDeleted = 0;
+SELECT CASE WHEN changes() = 1 THEN @EmployeeRequests_ID ELSE 0 END AS Id,
+       CASE WHEN changes() = 1 THEN 'Request decided' ELSE 'Refused: only the manager decides a request, once' END AS Message;
+GO
+CREATE PROCEDURE Employment.EmployeeRequestDelete @CurrentUserid, @EmployeeRequest_ID AS
+UPDATE Employment.EmployeeRequests SET IsDeleted = 1
+WHERE EmployeeRequests_ID = @EmployeeRequest_ID AND CreateUserID = @CurrentUserid AND IsManagerOk IS NULL AND IsDeleted = 0;
+SELECT CASE WHEN changes() = 1 THEN @EmployeeRequest_ID ELSE 0 END AS Id,
+       CASE WHEN changes() = 1 THEN 'Request deleted' ELSE 'Refused: only its creator deletes a request, before it is decided' END AS Message;
+GO
+CREATE PROCEDURE Employment.EmployeeRequestReport @CurrentUserid AS
+SELECT r.EmployeeRequests_ID, r.ConfirmDate, r.CreateUserID, r.EmployeeRequestTypes_ID, r.HrmDesc, r.ManagerDesc, r.ManagerPersonInfo_ID,
+       r.PersonInfo_ID, r.RequestDate, r.RequestText, r.IsManagerOk, t.EmployeeRequestTypesTitle, p.FullNameWithID,
+       m.FullNameWithID AS ManagerFullNameWithID, r.CreateUserID = @CurrentUserid AND r.IsManagerOk IS NULL AS AllowDelete,
+       r.CreateUserID = @CurrentUserid AND r.IsManagerOk IS NULL AS AllowEdit
+FROM Employment.EmployeeRequests AS r
+JOIN Employment.EmployeeRequestTypes AS t ON t.EmployeeRequestTypes_ID = r.EmployeeRequestTypes_ID
+JOIN Person.PersonInfo AS p ON p.PersonInfo_ID = r.PersonInfo_ID
+JOIN Person.PersonInfo AS m ON m.PersonInfo_ID = r.ManagerPersonInfo_ID
+WHERE r.IsDeleted = 0 AND @CurrentUserid IN (r.CreateUserID, r.PersonInfo_ID, r.ManagerPersonInfo_ID)
+ORDER BY r.EmployeeRequests_ID;
+GO
+CREATE PROCEDURE Employment.GetEmployeeRequestTypes @CurrentUserid AS
+SELECT EmployeeRequestTypes_ID, DefaultText, EmployeeRequestTypesTitle FROM Employment.EmployeeRequestTypes ORDER BY EmployeeRequestTypes_ID;
+GO

@@ -136,3 +136,31 @@ INSERT INTO Employment.InOutDetail (PersonInfo_ID, WorkDate, InOutType_ID, InTim
 SELECT PersonInfo_ID, WorkDate, 1, TimeIn1, TimeOut1 FROM Employment.InOut WHERE TimeIn1 IS NOT NULL
 UNION ALL
 SELECT PersonInfo_ID, WorkDate, 1, TimeIn2, TimeOut2 FROM Employment.InOut WHERE TimeIn2 IS NOT NULL;
+
+-- Payslips: salary periods, a payslip a person and period, and its payment (PriceType 1) and deduction (2) lines.
+CREATE TABLE Salary.SalaryPeriod (Salary_ID INTEGER PRIMARY KEY, SalaryDesc TEXT NOT NULL, InOutFromDate TEXT NOT NULL, InOutToDate TEXT NOT NULL);
+CREATE TABLE Salary.SalaryDetails (
+    SalaryDetails_ID INTEGER PRIMARY KEY, Salary_ID INTEGER NOT NULL, PersonInfo_ID INTEGER NOT NULL, BaseSalary INTEGER NOT NULL,
+    WorkPerDay INTEGER, WorkPerHour INTEGER, OverTimePrice INTEGER, DeductionWorkTime INTEGER);
+CREATE TABLE Salary.SalaryDetailItem (
+    SalaryDetailItem_ID INTEGER PRIMARY KEY, SalaryDetails_ID INTEGER NOT NULL, Title TEXT NOT NULL, Price INTEGER NOT NULL,
+    PriceType INTEGER NOT NULL, OrderNo INTEGER NOT NULL);
+
+INSERT INTO Salary.SalaryPeriod VALUES (1, 'October 2026', '2026-10-01', '2026-10-31'), (2, 'November 2026', '2026-11-01', '2026-11-30');
+INSERT INTO Salary.SalaryDetails (Salary_ID, PersonInfo_ID, BaseSalary, WorkPerDay, WorkPerHour, OverTimePrice, DeductionWorkTime)
+SELECT s.Salary_ID, p.PersonInfo_ID, 100000000 + 10000000 * p.PersonInfo_ID, 25 + s.Salary_ID, 200 + 8 * s.Salary_ID, 500000 * p.PersonInfo_ID, 2 * s.Salary_ID
+FROM Salary.SalaryPeriod AS s, Person.PersonInfo AS p WHERE p.PersonInfo_ID IN (2, 3, 5);
+INSERT INTO Salary.SalaryDetailItem (SalaryDetails_ID, Title, Price, PriceType, OrderNo)
+SELECT d.SalaryDetails_ID, i.column1, CAST(d.BaseSalary * i.column2 AS INTEGER), i.column3, i.column4
+FROM Salary.SalaryDetails AS d,
+     (VALUES ('Base salary', 1.0, 1, 1), ('Overtime', 0.12, 1, 2), ('Transportation', 0.05, 1, 3), ('Insurance', 0.07, 2, 4), ('Tax', 0.1, 2, 5)) AS i;
+
+-- Employee requests to the person's manager, of a type with a default text.
+CREATE TABLE Employment.EmployeeRequestTypes (EmployeeRequestTypes_ID INTEGER PRIMARY KEY, EmployeeRequestTypesTitle TEXT NOT NULL, DefaultText TEXT);
+CREATE TABLE Employment.EmployeeRequests (
+    EmployeeRequests_ID INTEGER PRIMARY KEY, PersonInfo_ID INTEGER NOT NULL, CreateUserID INTEGER NOT NULL, EmployeeRequestTypes_ID INTEGER NOT NULL,
+    RequestText TEXT, RequestDate TEXT NOT NULL DEFAULT (date('now')), ManagerPersonInfo_ID INTEGER NOT NULL,
+    IsManagerOk INTEGER, ManagerDesc TEXT, ConfirmDate TEXT, HrmDesc TEXT, IsDeleted INTEGER NOT NULL DEFAULT 0);
+
+INSERT INTO Employment.EmployeeRequestTypes VALUES
+    (1, 'Employment certificate', 'Please issue a certificate of my employment.'), (2, 'Salary advance', 'Please pay me an advance on my salary.');
