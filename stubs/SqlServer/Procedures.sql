@@ -24,14 +24,14 @@ UPDATE Samoon.Funds
 SET FundDesc = @FundDesc, MainAccount_ID = @MainAccount_ID, DepartmentInfo_ID = @DepartmentInfo_ID, FundPrice = @FundPrice,
     FundTypes_ID = @FundTypes_ID, FundDate = @FundDate
 WHERE Funds_ID = @Funds_ID AND CreateUserID = @CurrentUserId AND IsOk = 0 AND IsDeleted = 0;
-SELECT CASE WHEN changes() = 1 THEN @Funds_ID ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Fund edited' ELSE 'Refused: only its creator edits a fund, before it is approved' END AS Message;
+SELECT iif(changes() = 1, @Funds_ID, 0) AS Id, iif(changes() = 1, 'Fund edited',
+       'Refused: only its creator edits a fund, before it is approved') AS Message;
 GO
 CREATE PROCEDURE Samoon.FundDelete @Funds_ID, @CurrentUserId AS
 UPDATE Samoon.Funds SET IsDeleted = 1
 WHERE Funds_ID = @Funds_ID AND CreateUserID = @CurrentUserId AND IsOk = 0 AND IsDeleted = 0;
-SELECT CASE WHEN changes() = 1 THEN @Funds_ID ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Fund deleted' ELSE 'Refused: only its creator deletes a fund, before it is approved' END AS Message;
+SELECT iif(changes() = 1, @Funds_ID, 0) AS Id, iif(changes() = 1, 'Fund deleted',
+       'Refused: only its creator deletes a fund, before it is approved') AS Message;
 GO
 CREATE PROCEDURE Accounts.FundRemainBalance @personInfo_ID AS
 SELECT a.MainAccount_ID AS MainAcccount_ID,
@@ -61,8 +61,8 @@ GO
 CREATE PROCEDURE Employment.VacationRequestDelete @CreateUserID, @VacationRequest_ID AS
 UPDATE Employment.VacationRequest SET IsDeleted = 1
 WHERE VacationRequest_ID = @VacationRequest_ID AND CreateUserID = @CreateUserID AND IsOk IS NULL AND IsDeleted = 0;
-SELECT CASE WHEN changes() = 1 THEN @VacationRequest_ID ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Leave request deleted' ELSE 'Refused: only its creator deletes a request, before it is decided' END AS Message;
+SELECT iif(changes() = 1, @VacationRequest_ID, 0) AS Id, iif(changes() = 1, 'Leave request deleted',
+       'Refused: only its creator deletes a request, before it is decided') AS Message;
 GO
 CREATE PROCEDURE Samoon.VacationRequestReport @CurrentUserID, @PersonInfo_ID, @FromDate, @ToDate AS
 SELECT v.VacationRequest_ID, p.FullNameWithID, v.FromDate, v.ToDate, v.FromTime, v.ToTime, t.TypeName, v.EmployeeDesc, v.ManagerDesc,
@@ -118,8 +118,8 @@ CREATE PROCEDURE Employment.InOutDetailUpdate @CurrentUserID, @InOutDetail_ID, @
 UPDATE Employment.InOutDetail AS i SET ForgetTime = @Time1
 WHERE InOutDetail_ID = @InOutDetail_ID
   AND EXISTS (SELECT 1 FROM Person.Staff AS p WHERE p.PersonInfo_ID = i.PersonInfo_ID AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID));
-SELECT CASE WHEN changes() = 1 THEN @InOutDetail_ID ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Forgotten time saved' ELSE 'Refused: no such row of yours or your staff' END AS Message;
+SELECT iif(changes() = 1, @InOutDetail_ID, 0) AS Id, iif(changes() = 1, 'Forgotten time saved',
+       'Refused: no such row of yours or your staff') AS Message;
 GO
 -- A row a planned day, with the first two detail rows of that day.
 CREATE PROCEDURE Employment.InOutMonthTemplate @CurrentUserID, @PersonInfo_ID, @FromDate, @ToDate, @FormName AS
@@ -150,8 +150,8 @@ SET InOutTemplate_ID = t.InOutTemplate_ID, TimeIn1 = COALESCE(@TimeIn1, t.TimeIn
 FROM Employment.InOutTemplate AS t
 WHERE t.InOutTemplate_ID = @InOutTemplate_ID AND o.Inout_ID = @Inout_ID
   AND EXISTS (SELECT 1 FROM Person.Staff AS p WHERE p.PersonInfo_ID = o.PersonInfo_ID AND @CurrentUserID IN (p.PersonInfo_ID, p.ManagerPersonInfo_ID));
-SELECT CASE WHEN changes() = 1 THEN @Inout_ID ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Day planned' ELSE 'Refused: no such day of yours or your staff, or no such template' END AS Message;
+SELECT iif(changes() = 1, @Inout_ID, 0) AS Id, iif(changes() = 1, 'Day planned',
+       'Refused: no such day of yours or your staff, or no such template') AS Message;
 GO
 -- A row a person of the department; A/B is 1 where that day of the 7 from @fromdate plans a first/second shift.
 CREATE PROCEDURE InOut.WeekCalendar @DepartmentInfo_ID, @fromdate, @FromSamoon, @CurrentUserID, @Mode AS
@@ -219,20 +219,20 @@ INSERT INTO Employment.EmployeeRequests (PersonInfo_ID, CreateUserID, EmployeeRe
 SELECT p.PersonInfo_ID, @CurrentUserid, t.EmployeeRequestTypes_ID, COALESCE(@RequestText, t.DefaultText), p.ManagerPersonInfo_ID
 FROM Person.Staff AS p, Employment.EmployeeRequestTypes AS t
 WHERE p.PersonInfo_ID = @PersonInfo_ID AND t.EmployeeRequestTypes_ID = @EmployeeRequestTypes_ID;
-SELECT CASE WHEN changes() = 1 THEN last_insert_rowid() ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Request submitted' ELSE 'Refused: no such person or request type' END AS Message;
+SELECT iif(changes() = 1, last_insert_rowid(), 0) AS Id, iif(changes() = 1, 'Request submitted',
+       'Refused: no such person or request type') AS Message;
 GO
 CREATE PROCEDURE Employment.EmployeeRequestUpdate @CurrentUserid, @EmployeeRequests_ID, @ManagerDesc, @IsManagerOk AS
 UPDATE Employment.EmployeeRequests SET IsManagerOk = @IsManagerOk, ManagerDesc = @ManagerDesc, ConfirmDate = date('now')
 WHERE EmployeeRequests_ID = @EmployeeRequests_ID AND ManagerPersonInfo_ID = @CurrentUserid AND IsManagerOk IS NULL AND IsDeleted = 0;
-SELECT CASE WHEN changes() = 1 THEN @EmployeeRequests_ID ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Request decided' ELSE 'Refused: only the manager decides a request, once' END AS Message;
+SELECT iif(changes() = 1, @EmployeeRequests_ID, 0) AS Id, iif(changes() = 1, 'Request decided',
+       'Refused: only the manager decides a request, once') AS Message;
 GO
 CREATE PROCEDURE Employment.EmployeeRequestDelete @CurrentUserid, @EmployeeRequest_ID AS
 UPDATE Employment.EmployeeRequests SET IsDeleted = 1
 WHERE EmployeeRequests_ID = @EmployeeRequest_ID AND CreateUserID = @CurrentUserid AND IsManagerOk IS NULL AND IsDeleted = 0;
-SELECT CASE WHEN changes() = 1 THEN @EmployeeRequest_ID ELSE 0 END AS Id,
-       CASE WHEN changes() = 1 THEN 'Request deleted' ELSE 'Refused: only its creator deletes a request, before it is decided' END AS Message;
+SELECT iif(changes() = 1, @EmployeeRequest_ID, 0) AS Id, iif(changes() = 1, 'Request deleted',
+       'Refused: only its creator deletes a request, before it is decided') AS Message;
 GO
 CREATE PROCEDURE Employment.EmployeeRequestReport @CurrentUserid AS
 SELECT r.EmployeeRequests_ID, r.ConfirmDate, r.CreateUserID, r.EmployeeRequestTypes_ID, r.HrmDesc, r.ManagerDesc, r.ManagerPersonInfo_ID,
@@ -248,4 +248,101 @@ ORDER BY r.EmployeeRequests_ID;
 GO
 CREATE PROCEDURE Employment.GetEmployeeRequestTypes @CurrentUserid AS
 SELECT EmployeeRequestTypes_ID, DefaultText, EmployeeRequestTypesTitle FROM Employment.EmployeeRequestTypes ORDER BY EmployeeRequestTypes_ID;
+GO
+
+-- Shop evaluations (StoreRepository). A user sees the evaluations they created, visit or manage.
+CREATE PROCEDURE Store.ShopEvaluationPeriodIns @StoreManagerPersonInfo_ID, @CreateUserID, @VisiotrPersonInfo_ID, @ResponsiblePersonInfo_ID,
+    @WareHouse_ID, @ShopEvaluationDate, @ShopEvaluationTemplate_ID AS
+INSERT INTO Store.ShopEvaluationPeriod (ShopEvaluationTemplate_ID, CreateUserID, ShopEvaluationDate, StoreManagerPersonInfo_ID,
+    VisiotrPersonInfo_ID, ResponsiblePersonInfo_ID, WareHouse_ID)
+VALUES (@ShopEvaluationTemplate_ID, @CreateUserID, @ShopEvaluationDate, @StoreManagerPersonInfo_ID, @VisiotrPersonInfo_ID,
+    @ResponsiblePersonInfo_ID, @WareHouse_ID);
+INSERT INTO Store.ShopEvaluationPeriodDetails (ShopEvaluationPeriod_ID, ShopEvaluationTemplateDetails_ID)
+SELECT (SELECT MAX(ShopEvaluationPeriod_ID) FROM Store.ShopEvaluationPeriod), ShopEvaluationTemplateDetails_ID
+FROM Store.ShopEvaluationTemplateDetails WHERE ShopEvaluationTemplate_ID = @ShopEvaluationTemplate_ID;
+SELECT MAX(ShopEvaluationPeriod_ID) AS Id, 'Evaluation created' AS Message FROM Store.ShopEvaluationPeriod;
+GO
+CREATE PROCEDURE Store.GetShopEvaluationPeriod @CurrentUserId AS
+SELECT e.ShopEvaluationPeriod_ID, e.ShopEvaluationTemplate_ID, e.IsFinalized, e.IsForced, e.CreateDate, e.ShopEvaluationDate,
+       e.ShopEvaluationTemplateTitle, e.StoreManagerPersonInfo_ID, e.VisiotrPersonInfo_ID, e.ResponsiblePersonInfo_ID,
+       m.FullNameWithID AS ManagerFullNameWithID, v.FullNameWithID AS VisitorFullNameWithID, r.FullNameWithID AS ResponsibleFullNameWithID,
+       e.WareHouseTitle, e.MaxScore, e.SumScore
+FROM Store.Evaluation AS e
+LEFT JOIN Person.PersonInfo AS m ON m.PersonInfo_ID = e.StoreManagerPersonInfo_ID
+LEFT JOIN Person.PersonInfo AS v ON v.PersonInfo_ID = e.VisiotrPersonInfo_ID
+LEFT JOIN Person.PersonInfo AS r ON r.PersonInfo_ID = e.ResponsiblePersonInfo_ID
+WHERE @CurrentUserId IN (e.CreateUserID, e.VisiotrPersonInfo_ID, e.StoreManagerPersonInfo_ID)
+ORDER BY e.ShopEvaluationPeriod_ID;
+GO
+CREATE PROCEDURE Store.GetShopEvaluationTemplateDetails @ShopEvaluationPeriod_ID AS
+SELECT d.ShopEvaluationPeriodDetails_ID, t.GroupTitle, t.EvaluationItem, t.MaxScore, d.ItemScore, d.ItemDescription
+FROM Store.ShopEvaluationPeriodDetails AS d
+JOIN Store.ShopEvaluationTemplateDetails AS t ON t.ShopEvaluationTemplateDetails_ID = d.ShopEvaluationTemplateDetails_ID
+WHERE d.ShopEvaluationPeriod_ID = @ShopEvaluationPeriod_ID
+ORDER BY t.ShopEvaluationTemplateDetails_ID;
+GO
+CREATE PROCEDURE Store.ShopEvaluationPeriodDetailsUpdate @ItemScore, @ShopEvaluationPeriodDetails_ID, @CurrentUserId AS
+UPDATE Store.ShopEvaluationPeriodDetails AS d SET ItemScore = @ItemScore
+WHERE ShopEvaluationPeriodDetails_ID = @ShopEvaluationPeriodDetails_ID
+  AND @ItemScore <= (SELECT MaxScore FROM Store.ShopEvaluationTemplateDetails AS t WHERE t.ShopEvaluationTemplateDetails_ID = d.ShopEvaluationTemplateDetails_ID)
+  AND (SELECT IsFinalized FROM Store.ShopEvaluationPeriod AS e WHERE e.ShopEvaluationPeriod_ID = d.ShopEvaluationPeriod_ID) = 0;
+SELECT iif(changes() = 1, @ShopEvaluationPeriodDetails_ID, 0) AS Id, iif(changes() = 1, 'Score saved',
+       'Refused: a score above the item''s MaxScore, or the evaluation is finalized') AS Message;
+GO
+CREATE PROCEDURE Store.ShopEvaluationPeriodUpdate @ShopEvaluationPeriod_ID, @CurrentUserId AS
+UPDATE Store.ShopEvaluationPeriod SET IsFinalized = 1
+WHERE ShopEvaluationPeriod_ID = @ShopEvaluationPeriod_ID AND IsFinalized = 0 AND IsDeleted = 0 AND @CurrentUserId IN (VisiotrPersonInfo_ID, CreateUserID);
+SELECT iif(changes() = 1, @ShopEvaluationPeriod_ID, 0) AS Id, iif(changes() = 1, 'Evaluation finalized',
+       'Refused: only its visitor or creator finalizes an evaluation, once') AS Message;
+GO
+CREATE PROCEDURE Store.GetShopEvaluationTemplates AS
+SELECT ShopEvaluationTemplate_ID AS Value, ShopEvaluationTemplateTitle AS Text FROM Store.ShopEvaluationTemplate ORDER BY ShopEvaluationTemplate_ID;
+GO
+CREATE PROCEDURE Samoon.GetWarehouses @CurrentUserID, @FormName AS
+SELECT WareHouse_ID AS Value, WareHouseTitle AS Text FROM Store.WareHouse ORDER BY WareHouse_ID;
+GO
+CREATE PROCEDURE Store.GetEvaluationType @FormName, @CUrrentUserID AS
+SELECT EvaluationType_ID AS Value, EvaluationTypeTitle AS Text FROM Store.EvaluationType ORDER BY EvaluationType_ID;
+GO
+
+-- Evaluation reports (StoreRepository): finalized evaluations only.
+CREATE PROCEDURE Store.GetShopEvaluationPeriodReport @CurrentUserId AS
+SELECT e.ShopEvaluationPeriod_ID, e.ShopEvaluationTemplate_ID, e.IsFinalized, e.IsForced, e.CreateDate, e.ShopEvaluationDate,
+       e.ShopEvaluationTemplateTitle, e.StoreManagerPersonInfo_ID, e.VisiotrPersonInfo_ID, e.ResponsiblePersonInfo_ID,
+       m.FullNameWithID AS ManagerFullNameWithID, v.FullNameWithID AS VisitorFullNameWithID, r.FullNameWithID AS ResponsibleFullNameWithID,
+       e.WareHouseTitle, e.MaxScore, e.SumScore
+FROM Store.Evaluation AS e
+LEFT JOIN Person.PersonInfo AS m ON m.PersonInfo_ID = e.StoreManagerPersonInfo_ID
+LEFT JOIN Person.PersonInfo AS v ON v.PersonInfo_ID = e.VisiotrPersonInfo_ID
+LEFT JOIN Person.PersonInfo AS r ON r.PersonInfo_ID = e.ResponsiblePersonInfo_ID
+WHERE e.IsFinalized = 1 AND @CurrentUserId IN (e.CreateUserID, e.VisiotrPersonInfo_ID, e.StoreManagerPersonInfo_ID)
+ORDER BY e.ShopEvaluationPeriod_ID;
+GO
+CREATE PROCEDURE Store.GetPersonEvaluationPeriod @CurrentUserId AS
+SELECT e.ShopEvaluationPeriod_ID, e.CreateDate, e.ShopEvaluationDate, r.FullNameWithID AS ResponsibleFullNameWithID, r.DepName, e.ShopEvaluationTemplateTitle
+FROM Store.Evaluation AS e
+JOIN Person.Staff AS r ON r.PersonInfo_ID = e.ResponsiblePersonInfo_ID
+WHERE e.IsFinalized = 1 AND e.ResponsiblePersonInfo_ID = @CurrentUserId
+ORDER BY e.ShopEvaluationPeriod_ID;
+GO
+-- @WithDetail 0: a row per responsible person and month, FinalScore the percentage of the MaxScore won, graded;
+-- 1: a row per evaluation with its SumScore and MaxScore.
+CREATE PROCEDURE Store.GetShopEvaluationPeriodSummery @CurrentUserId, @WithDetail AS
+WITH Score AS (
+    SELECT ResponsiblePersonInfo_ID, CAST(strftime('%Y%m', ShopEvaluationDate) AS INTEGER) AS EvaluationPeriod_ID,
+           NULL AS WareHouseTitle, NULL AS ShopEvaluationTemplateTitle, SUM(MaxScore) AS MaxScore, SUM(SumScore) AS SumScore, ShopEvaluationDate
+    FROM Store.Evaluation
+    WHERE @WithDetail = 0 AND IsFinalized = 1 AND @CurrentUserId IN (CreateUserID, VisiotrPersonInfo_ID, StoreManagerPersonInfo_ID)
+    GROUP BY ResponsiblePersonInfo_ID, EvaluationPeriod_ID
+    UNION ALL
+    SELECT ResponsiblePersonInfo_ID, ShopEvaluationPeriod_ID, WareHouseTitle, ShopEvaluationTemplateTitle, MaxScore, SumScore, ShopEvaluationDate
+    FROM Store.Evaluation
+    WHERE @WithDetail = 1 AND IsFinalized = 1 AND @CurrentUserId IN (CreateUserID, VisiotrPersonInfo_ID, StoreManagerPersonInfo_ID))
+SELECT p.FullNameWithID AS ResponsibleFullNameWithID, strftime('%Y-%m', s.ShopEvaluationDate) AS MonthNameSh, s.EvaluationPeriod_ID,
+       s.WareHouseTitle, s.ShopEvaluationTemplateTitle, s.ResponsiblePersonInfo_ID AS PersonInfo_ID, p.UserGroupName,
+       s.MaxScore, s.SumScore, 100 * s.SumScore / s.MaxScore AS FinalScore, g.Grade, g.GradeTitle
+FROM Score AS s
+LEFT JOIN Person.PersonInfo AS p ON p.PersonInfo_ID = s.ResponsiblePersonInfo_ID
+JOIN Store.Grade AS g ON g.MinScore = (SELECT MAX(MinScore) FROM Store.Grade WHERE MinScore <= 100 * s.SumScore / s.MaxScore)
+ORDER BY s.EvaluationPeriod_ID, s.ResponsiblePersonInfo_ID;
 GO

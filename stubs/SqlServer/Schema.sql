@@ -1,16 +1,11 @@
 -- The SQL Server stand-in: the tables that the procedures of Procedures.sql use, in SQLite, and the seed rows of a
 -- small company: two departments, each with a manager and staff. Dates are 'yyyy-mm-dd' text, times 'hh:mm'.
 
-CREATE TABLE Person.DepartmentInfo (
-    DepartmentInfo_ID INTEGER PRIMARY KEY,
-    DepName TEXT NOT NULL,
-    ManagerPersonInfo_ID INTEGER NOT NULL);
+CREATE TABLE Person.DepartmentInfo (DepartmentInfo_ID INTEGER PRIMARY KEY, DepName TEXT NOT NULL, ManagerPersonInfo_ID INTEGER NOT NULL);
 
 CREATE TABLE Person.PersonInfo (
-    PersonInfo_ID INTEGER PRIMARY KEY,
-    FullName TEXT NOT NULL,
-    FullNameWithID TEXT GENERATED ALWAYS AS (FullName || ' (' || PersonInfo_ID || ')'),
-    DepartmentInfo_ID INTEGER NOT NULL,
+    PersonInfo_ID INTEGER PRIMARY KEY, FullName TEXT NOT NULL,
+    FullNameWithID TEXT GENERATED ALWAYS AS (FullName || ' (' || PersonInfo_ID || ')'), DepartmentInfo_ID INTEGER NOT NULL,
     UserGroupName TEXT NOT NULL);
 
 -- A person with the department's name and manager: a person's manager is their department's manager.
@@ -25,29 +20,15 @@ INSERT INTO Person.PersonInfo (PersonInfo_ID, FullName, DepartmentInfo_ID, UserG
 
 -- Petty-cash funds: an account held by a person, with its opening balance, and the funds recorded against it.
 CREATE TABLE Accounts.MainAccount (
-    MainAccount_ID INTEGER PRIMARY KEY,
-    AccountName TEXT NOT NULL,
-    PersonInfo_ID INTEGER NOT NULL,
-    OpeningBalance NUMERIC NOT NULL,
-    ItemDesc TEXT,
-    SanadDate TEXT NOT NULL);
+    MainAccount_ID INTEGER PRIMARY KEY, AccountName TEXT NOT NULL, PersonInfo_ID INTEGER NOT NULL, OpeningBalance NUMERIC NOT NULL,
+    ItemDesc TEXT, SanadDate TEXT NOT NULL);
 
-CREATE TABLE Samoon.FundTypes (
-    FundTypes_ID INTEGER PRIMARY KEY,
-    FundTypesTitle TEXT NOT NULL);
+CREATE TABLE Samoon.FundTypes (FundTypes_ID INTEGER PRIMARY KEY, FundTypesTitle TEXT NOT NULL);
 
 CREATE TABLE Samoon.Funds (
-    Funds_ID INTEGER PRIMARY KEY,
-    CreateUserID INTEGER NOT NULL,
-    CreateDate TEXT NOT NULL DEFAULT (date('now')),
-    FundDesc TEXT,
-    MainAccount_ID INTEGER NOT NULL,
-    DepartmentInfo_ID INTEGER NOT NULL,
-    FundPrice NUMERIC NOT NULL,
-    FundTypes_ID INTEGER NOT NULL,
-    FundDate TEXT,
-    IsOk INTEGER NOT NULL DEFAULT 0,
-    IsDeleted INTEGER NOT NULL DEFAULT 0);
+    Funds_ID INTEGER PRIMARY KEY, CreateUserID INTEGER NOT NULL, CreateDate TEXT NOT NULL DEFAULT (date('now')), FundDesc TEXT,
+    MainAccount_ID INTEGER NOT NULL, DepartmentInfo_ID INTEGER NOT NULL, FundPrice NUMERIC NOT NULL, FundTypes_ID INTEGER NOT NULL,
+    FundDate TEXT, IsOk INTEGER NOT NULL DEFAULT 0, IsDeleted INTEGER NOT NULL DEFAULT 0);
 
 INSERT INTO Accounts.MainAccount VALUES
     (1, 'Sales petty cash', 2, 5000000, 'Opening of the sales fund', '2026-11-01'),
@@ -58,65 +39,29 @@ INSERT INTO Samoon.Funds (CreateUserID, CreateDate, FundDesc, MainAccount_ID, De
     (2, '2026-11-20', 'Printer paper', 1, 1, 200000, 1, '2026-11-20', 1);
 
 -- Leave and attendance: in/out types of a form, leave requests, shift templates, a day's plan (InOut) and what
--- was done that day (InOutDetail).
-CREATE TABLE InOut.InOutType (
-    InOutType_ID INTEGER PRIMARY KEY,
-    TypeName TEXT NOT NULL,
-    FormName TEXT NOT NULL,
-    Color TEXT);
+-- was done that day (InOutDetail). WeekDay numbers the days as strftime('%w') does, 0 for Sunday; a request's IsOk is
+-- null until the manager decides.
+CREATE TABLE InOut.InOutType (InOutType_ID INTEGER PRIMARY KEY, TypeName TEXT NOT NULL, FormName TEXT NOT NULL, Color TEXT);
 
-CREATE TABLE InOut.WeekDay (
-    DayNo INTEGER PRIMARY KEY, -- strftime('%w'): 0 for Sunday
-    DayName TEXT NOT NULL);
+CREATE TABLE InOut.WeekDay (DayNo INTEGER PRIMARY KEY, DayName TEXT NOT NULL);
 
 CREATE TABLE Employment.VacationRequest (
-    VacationRequest_ID INTEGER PRIMARY KEY,
-    PersonInfo_ID INTEGER NOT NULL,
-    CreateUserID INTEGER NOT NULL,
-    InOutType_ID INTEGER NOT NULL,
-    FromDate TEXT NOT NULL,
-    ToDate TEXT NOT NULL,
-    FromTime TEXT,
-    ToTime TEXT,
-    EmployeeDesc TEXT,
-    Destination TEXT,
-    RequestTypeForm TEXT,
-    ReplacePersonInfo_ID INTEGER,
-    RequestDate TEXT NOT NULL DEFAULT (date('now')),
-    IsOk INTEGER, -- null until the manager decides
-    ManagerDesc TEXT,
+    VacationRequest_ID INTEGER PRIMARY KEY, PersonInfo_ID INTEGER NOT NULL, CreateUserID INTEGER NOT NULL, InOutType_ID INTEGER NOT NULL,
+    FromDate TEXT NOT NULL, ToDate TEXT NOT NULL, FromTime TEXT, ToTime TEXT, EmployeeDesc TEXT, Destination TEXT, RequestTypeForm TEXT,
+    ReplacePersonInfo_ID INTEGER, RequestDate TEXT NOT NULL DEFAULT (date('now')), IsOk INTEGER, ManagerDesc TEXT,
     IsDeleted INTEGER NOT NULL DEFAULT 0);
 
 CREATE TABLE Employment.InOutTemplate (
-    InOutTemplate_ID INTEGER PRIMARY KEY,
-    TemplateName TEXT NOT NULL,
-    TimeIn1 TEXT,
-    TimeOut1 TEXT,
-    TimeIn2 TEXT,
-    TimeOut2 TEXT,
+    InOutTemplate_ID INTEGER PRIMARY KEY, TemplateName TEXT NOT NULL, TimeIn1 TEXT, TimeOut1 TEXT, TimeIn2 TEXT, TimeOut2 TEXT,
     Color TEXT);
 
 CREATE TABLE Employment.InOut (
-    Inout_ID INTEGER PRIMARY KEY,
-    PersonInfo_ID INTEGER NOT NULL,
-    WorkDate TEXT NOT NULL,
-    InOutTemplate_ID INTEGER NOT NULL,
-    TimeIn1 TEXT,
-    TimeOut1 TEXT,
-    TimeIn2 TEXT,
-    TimeOut2 TEXT);
+    Inout_ID INTEGER PRIMARY KEY, PersonInfo_ID INTEGER NOT NULL, WorkDate TEXT NOT NULL, InOutTemplate_ID INTEGER NOT NULL, TimeIn1 TEXT,
+    TimeOut1 TEXT, TimeIn2 TEXT, TimeOut2 TEXT);
 
 CREATE TABLE Employment.InOutDetail (
-    InOutDetail_ID INTEGER PRIMARY KEY,
-    PersonInfo_ID INTEGER NOT NULL,
-    WorkDate TEXT NOT NULL,
-    InOutType_ID INTEGER NOT NULL,
-    InTime TEXT,
-    OutTime TEXT,
-    Comment TEXT,
-    ForgetTime TEXT,
-    ReplacePersonInfo_ID INTEGER,
-    VacationRequest_ID INTEGER);
+    InOutDetail_ID INTEGER PRIMARY KEY, PersonInfo_ID INTEGER NOT NULL, WorkDate TEXT NOT NULL, InOutType_ID INTEGER NOT NULL, InTime TEXT,
+    OutTime TEXT, Comment TEXT, ForgetTime TEXT, ReplacePersonInfo_ID INTEGER, VacationRequest_ID INTEGER);
 
 INSERT INTO InOut.InOutType VALUES
     (1, 'Present', 'Attendance', '#4caf50'), (2, 'Daily leave', 'Vacation', '#2196f3'), (3, 'Sick leave', 'Vacation', '#9c27b0'),
@@ -164,3 +109,43 @@ CREATE TABLE Employment.EmployeeRequests (
 
 INSERT INTO Employment.EmployeeRequestTypes VALUES
     (1, 'Employment certificate', 'Please issue a certificate of my employment.'), (2, 'Salary advance', 'Please pay me an advance on my salary.');
+
+-- Shop evaluations: a template's items, each with its MaxScore, and an evaluation of a warehouse with a score an item.
+CREATE TABLE Store.WareHouse (WareHouse_ID INTEGER PRIMARY KEY, WareHouseTitle TEXT NOT NULL);
+CREATE TABLE Store.EvaluationType (EvaluationType_ID INTEGER PRIMARY KEY, EvaluationTypeTitle TEXT NOT NULL);
+CREATE TABLE Store.Grade (MinScore INTEGER PRIMARY KEY, Grade TEXT NOT NULL, GradeTitle TEXT NOT NULL);
+CREATE TABLE Store.ShopEvaluationTemplate (ShopEvaluationTemplate_ID INTEGER PRIMARY KEY, ShopEvaluationTemplateTitle TEXT NOT NULL);
+CREATE TABLE Store.ShopEvaluationTemplateDetails (
+    ShopEvaluationTemplateDetails_ID INTEGER PRIMARY KEY, ShopEvaluationTemplate_ID INTEGER NOT NULL, GroupTitle TEXT NOT NULL,
+    EvaluationItem TEXT NOT NULL, MaxScore INTEGER NOT NULL);
+CREATE TABLE Store.ShopEvaluationPeriod (
+    ShopEvaluationPeriod_ID INTEGER PRIMARY KEY, ShopEvaluationTemplate_ID INTEGER NOT NULL, CreateUserID INTEGER NOT NULL,
+    CreateDate TEXT NOT NULL DEFAULT (date('now')), ShopEvaluationDate TEXT NOT NULL, StoreManagerPersonInfo_ID INTEGER,
+    VisiotrPersonInfo_ID INTEGER, ResponsiblePersonInfo_ID INTEGER, WareHouse_ID INTEGER NOT NULL,
+    IsForced INTEGER NOT NULL DEFAULT 0, IsFinalized INTEGER NOT NULL DEFAULT 0, IsDeleted INTEGER NOT NULL DEFAULT 0);
+CREATE TABLE Store.ShopEvaluationPeriodDetails (
+    ShopEvaluationPeriodDetails_ID INTEGER PRIMARY KEY, ShopEvaluationPeriod_ID INTEGER NOT NULL,
+    ShopEvaluationTemplateDetails_ID INTEGER NOT NULL, ItemScore INTEGER NOT NULL DEFAULT 0, ItemDescription TEXT);
+
+-- A live evaluation with its template, warehouse and the sums of its items' MaxScore and scores.
+CREATE VIEW Store.Evaluation AS
+SELECT e.*, t.ShopEvaluationTemplateTitle, w.WareHouseTitle,
+       (SELECT SUM(i.MaxScore) FROM ShopEvaluationPeriodDetails AS d JOIN ShopEvaluationTemplateDetails AS i
+        ON i.ShopEvaluationTemplateDetails_ID = d.ShopEvaluationTemplateDetails_ID WHERE d.ShopEvaluationPeriod_ID = e.ShopEvaluationPeriod_ID) AS MaxScore,
+       (SELECT SUM(d.ItemScore) FROM ShopEvaluationPeriodDetails AS d WHERE d.ShopEvaluationPeriod_ID = e.ShopEvaluationPeriod_ID) AS SumScore
+FROM ShopEvaluationPeriod AS e
+JOIN ShopEvaluationTemplate AS t ON t.ShopEvaluationTemplate_ID = e.ShopEvaluationTemplate_ID
+JOIN WareHouse AS w ON w.WareHouse_ID = e.WareHouse_ID
+WHERE e.IsDeleted = 0;
+
+INSERT INTO Store.WareHouse VALUES (1, 'Central store'), (2, 'North branch');
+INSERT INTO Store.EvaluationType VALUES (1, 'Routine visit'), (2, 'Surprise visit');
+INSERT INTO Store.Grade VALUES (0, 'D', 'Poor'), (50, 'C', 'Fair'), (75, 'B', 'Good'), (90, 'A', 'Excellent');
+INSERT INTO Store.ShopEvaluationTemplate VALUES (1, 'Shop standards'), (2, 'Quick check');
+INSERT INTO Store.ShopEvaluationTemplateDetails VALUES
+    (1, 1, 'Front', 'Window display', 10), (2, 1, 'Front', 'Entrance cleanliness', 10), (3, 1, 'Staff', 'Uniform', 5),
+    (4, 1, 'Staff', 'Customer greeting', 15), (5, 2, 'General', 'Overall order', 20);
+-- A forced evaluation that Omid is to make and has not finalized.
+INSERT INTO Store.ShopEvaluationPeriod (ShopEvaluationTemplate_ID, CreateUserID, ShopEvaluationDate, StoreManagerPersonInfo_ID,
+    VisiotrPersonInfo_ID, ResponsiblePersonInfo_ID, WareHouse_ID, IsForced) VALUES (2, 4, '2026-12-10', 1, 5, 2, 2, 1);
+INSERT INTO Store.ShopEvaluationPeriodDetails (ShopEvaluationPeriod_ID, ShopEvaluationTemplateDetails_ID) VALUES (1, 5);
