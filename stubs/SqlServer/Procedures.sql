@@ -346,3 +346,32 @@ LEFT JOIN Person.PersonInfo AS p ON p.PersonInfo_ID = s.ResponsiblePersonInfo_ID
 JOIN Store.Grade AS g ON g.MinScore = (SELECT MAX(MinScore) FROM Store.Grade WHERE MinScore <= 100 * s.SumScore / s.MaxScore)
 ORDER BY s.EvaluationPeriod_ID, s.ResponsiblePersonInfo_ID;
 GO
+
+-- Notifications and the dashboard (UtilityRepository). @Status 0: the notifications the person has not answered, 1: answered.
+CREATE PROCEDURE Samoon.CoNotificationReport @CurrentUserID, @Status AS
+SELECT n.CoNotification_ID, n.NoteText, n.Title
+FROM Employment.CoNotification AS n
+WHERE EXISTS (SELECT 1 FROM Employment.CoNotificationLog AS l WHERE l.CoNotification_ID = n.CoNotification_ID AND l.PersonInfo_ID = @CurrentUserID) = @Status
+ORDER BY n.CoNotification_ID;
+GO
+CREATE PROCEDURE Samoon.CoNotificationLogInsert @ResponceText, @CoNotification_ID, @PersonInfo_ID AS
+INSERT INTO Employment.CoNotificationLog (CoNotification_ID, PersonInfo_ID, ResponceText) VALUES (@CoNotification_ID, @PersonInfo_ID, @ResponceText);
+SELECT last_insert_rowid() AS Id, 'Answer recorded' AS Message;
+GO
+CREATE PROCEDURE Samoon.CoNotificationCount @PersonInfo_ID AS
+SELECT COUNT(*) FROM Employment.CoNotification AS n
+WHERE NOT EXISTS (SELECT 1 FROM Employment.CoNotificationLog AS l WHERE l.CoNotification_ID = n.CoNotification_ID AND l.PersonInfo_ID = @PersonInfo_ID);
+GO
+-- A card a count: what awaits the user.
+CREATE PROCEDURE Samoon.DashboardCardsHandler @CurrentUserId AS
+SELECT 'Unanswered notifications' AS Text, COUNT(*) AS Value FROM Employment.CoNotification AS n
+WHERE NOT EXISTS (SELECT 1 FROM Employment.CoNotificationLog AS l WHERE l.CoNotification_ID = n.CoNotification_ID AND l.PersonInfo_ID = @CurrentUserId)
+UNION ALL
+SELECT 'Leave requests awaiting your decision', COUNT(*) FROM Employment.VacationRequest AS v JOIN Person.Staff AS p ON p.PersonInfo_ID = v.PersonInfo_ID
+WHERE v.IsOk IS NULL AND v.IsDeleted = 0 AND p.ManagerPersonInfo_ID = @CurrentUserId
+UNION ALL
+SELECT 'Employee requests awaiting your decision', COUNT(*) FROM Employment.EmployeeRequests
+WHERE IsManagerOk IS NULL AND IsDeleted = 0 AND ManagerPersonInfo_ID = @CurrentUserId
+UNION ALL
+SELECT 'Unfinished evaluations', COUNT(*) FROM Store.ShopEvaluationPeriod WHERE IsFinalized = 0 AND IsDeleted = 0 AND VisiotrPersonInfo_ID = @CurrentUserId;
+GO

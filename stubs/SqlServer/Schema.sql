@@ -149,3 +149,14 @@ INSERT INTO Store.ShopEvaluationTemplateDetails VALUES
 INSERT INTO Store.ShopEvaluationPeriod (ShopEvaluationTemplate_ID, CreateUserID, ShopEvaluationDate, StoreManagerPersonInfo_ID,
     VisiotrPersonInfo_ID, ResponsiblePersonInfo_ID, WareHouse_ID, IsForced) VALUES (2, 4, '2026-12-10', 1, 5, 2, 2, 1);
 INSERT INTO Store.ShopEvaluationPeriodDetails (ShopEvaluationPeriod_ID, ShopEvaluationTemplateDetails_ID) VALUES (1, 5);
+
+-- Notifications to the staff, one with an image, and each person's answers to them.
+CREATE TABLE Employment.CoNotification (CoNotification_ID INTEGER PRIMARY KEY, Title TEXT NOT NULL, NoteText TEXT NOT NULL, NoteImage BLOB);
+CREATE TABLE Employment.CoNotificationLog (
+    CoNotificationLog_ID INTEGER PRIMARY KEY, CoNotification_ID INTEGER NOT NULL, PersonInfo_ID INTEGER NOT NULL, ResponceText TEXT,
+    LogDate TEXT NOT NULL DEFAULT (date('now')));
+
+INSERT INTO Employment.CoNotification VALUES
+    (1, 'Year-end stock count', 'Every shop counts its stock on 2026-12-30.', NULL),
+    (2, 'New uniforms', 'Collect your new uniform at the central store.', X'89504E470D0A1A0A0000000D49484452'),
+    (3, 'Holiday hours', 'Shops open at 10:00 on holidays.', NULL);
