@@ -1,7 +1,7 @@
 -- The SQL Server stand-in: the procedures that the repositories EXEC, each written for SQLite as
 -- "CREATE PROCEDURE Schema.Name @A, @B AS" and its statements, ending at a GO line. The arguments are bound as
--- parameters; the last statement's rows are what the procedure returns. A writing procedure returns Id (the row
--- written, 0 when refused) and Message.
+-- parameters; the last statement's rows are what the procedure returns. A writing procedure whose caller reads
+-- its result returns Id (the row written, 0 when refused) and Message.
 
 -- Petty-cash funds (AccountRepository)
 CREATE PROCEDURE Samoon.GetFunds @CurrentUserId AS

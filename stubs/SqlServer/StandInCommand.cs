@@ -13,7 +13,7 @@ namespace SqlServerStandIn
     public class StandInCommand : SqliteCommand
     {
         private static readonly Regex Exec = new Regex(@"^\s*EXEC(?:UTE)?\s+\[?(\w+)\]?\s*\.\s*\[?(\w+)\]?(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static readonly Regex Create = new Regex(@"CREATE\s+PROCEDURE\s+(\w+\.\w+)\s*((?:@\w+\s*,?\s*)*)AS\s(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex Create = new Regex(@"^CREATE\s+PROCEDURE\s+(\w+\.\w+)\s*((?:@\w+\s*,?\s*)*)AS\s(.*)", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Multiline);
         private static readonly Regex Comment = new Regex(@"('(?:[^']|'')*')|--[^\n]*");
         // One argument: [@name =] 'text' | N'text' | a bare word (null, a number, True/False); then a comma, or the end with an optional ;.
         private static readonly Regex Argument = new Regex(@"\G\s*(?:(@\w+)\s*=\s*)?(?:N?'((?:[^']|'')*)'|([^\s,;']+))\s*(?:,|;?\s*$)", RegexOptions.IgnoreCase);
