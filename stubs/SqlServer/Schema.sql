@@ -20,14 +20,14 @@ INSERT INTO Person.PersonInfo (PersonInfo_ID, FullName, DepartmentInfo_ID, UserG
 
 -- Petty-cash funds: an account held by a person, with its opening balance, and the funds recorded against it.
 CREATE TABLE Accounts.MainAccount (
-    MainAccount_ID INTEGER PRIMARY KEY, AccountName TEXT NOT NULL, PersonInfo_ID INTEGER NOT NULL, OpeningBalance NUMERIC NOT NULL,
+    MainAccount_ID INTEGER PRIMARY KEY, AccountName TEXT NOT NULL, PersonInfo_ID INTEGER NOT NULL, OpeningBalance REAL NOT NULL,
     ItemDesc TEXT, SanadDate TEXT NOT NULL);
 
 CREATE TABLE Samoon.FundTypes (FundTypes_ID INTEGER PRIMARY KEY, FundTypesTitle TEXT NOT NULL);
 
 CREATE TABLE Samoon.Funds (
     Funds_ID INTEGER PRIMARY KEY, CreateUserID INTEGER NOT NULL, CreateDate TEXT NOT NULL DEFAULT (date('now')), FundDesc TEXT,
-    MainAccount_ID INTEGER NOT NULL, DepartmentInfo_ID INTEGER NOT NULL, FundPrice NUMERIC NOT NULL, FundTypes_ID INTEGER NOT NULL,
+    MainAccount_ID INTEGER NOT NULL, DepartmentInfo_ID INTEGER NOT NULL, FundPrice REAL NOT NULL, FundTypes_ID INTEGER NOT NULL,
     FundDate TEXT, IsOk INTEGER NOT NULL DEFAULT 0, IsDeleted INTEGER NOT NULL DEFAULT 0);
 
 INSERT INTO Accounts.MainAccount VALUES
