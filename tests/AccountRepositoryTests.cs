@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Calritra.Hrm.Domains.Models.Account;
 using Calritra.Hrm.Domains.Repositories;
@@ -44,6 +45,26 @@ namespace Calritra.Hrm.Tests
             var own = accounts.FundsIns(Fund("Taxi", 100000)).Single().Id;
             Assert.Equal(0, accounts.FundDelete(new FundDelete { Funds_ID = own, CurrentUserId = 3 }).Single().Id);
             Assert.Equal("Printer paper", accounts.GetFunds(2).First().FundDesc);
+        }
+
+        [Fact]
+        public void AFractionalPriceIsRecordedAndEditedUnderACommaCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var fund = Fund("Stamps", 2500.75m);
+                fund.Funds_ID = accounts.FundsIns(fund).Single().Id;
+                fund.FundPrice = 3100.5m;
+
+                Assert.Equal(fund.Funds_ID, accounts.FundEdit(fund).Single().Id);
+                Assert.Equal(new[] { 200000m, 3100.5m }, accounts.GetFunds(2).Select(f => f.FundPrice));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

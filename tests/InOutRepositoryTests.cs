@@ -21,7 +21,7 @@ namespace Calritra.Hrm.Tests
             return new VacationReportParams { CurrentUserID = currentUser, PersonInfo_ID = person, FromDate = "2026-12-01", ToDate = "2026-12-31", FormName = form };
         }
 
-        private void Decide(long request, bool approved)
+        private void Decide(long request, bool? approved)
         {
             inOut.AddVacationRequestToInOut(new AddVacToInout { CurrentUserID = 4, VacationRequest_ID = request, IsOk = approved, ManagerDesc = "Get well" });
         }
@@ -33,6 +33,8 @@ namespace Calritra.Hrm.Tests
 
             var row = inOut.VacationRequestReport(December(4, 0)).Single();
             Assert.Equal((request, "Omid Rahimi (5)", "Sick leave", "Maryam Hosseini (4)", "10:00"), (row.VacationRequest_ID, row.FullNameWithID, row.TypeName, row.ReplaceFullNameWithID, row.FromTime));
+            Decide(request, null);
+            Assert.Equal("Get well", inOut.VacationRequestReport(December(5, 5)).Single().ManagerDesc);
             Assert.True(inOut.VacationRequestReport(December(5, 5)).Single().AllowDelete);
             Assert.Equal(0, inOut.VacationRequestDelete(new VacationDelete { CreateUserID = 4, VacationRequest_ID = request }).Single().Id);
             Assert.Equal(request, inOut.VacationRequestDelete(new VacationDelete { CreateUserID = 5, VacationRequest_ID = request }).Single().Id);

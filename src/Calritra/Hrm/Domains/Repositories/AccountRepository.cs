@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Calritra.Core.Domains.CustomActionResult;
 using Calritra.Core.Domains.Helpers;
 using Calritra.Core.Domains.Models.Controls;
@@ -31,7 +32,7 @@ namespace Calritra.Hrm.Domains.Repositories
     @FundDesc='{EscapeSql(Model.FundDesc)}',                   -- varchar(max)
     @MainAccount_ID={Model.MainAccount_ID},              -- bigint
     @DepartmentInfo_ID={Model.DepartmentInfo_ID},           -- bigint
-    @FundPrice={Model.FundPrice},                -- decimal(18, 3)
+    @FundPrice={Model.FundPrice.ToString(CultureInfo.InvariantCulture)},                -- decimal(18, 3)
     @FundTypes_ID={Model.FundTypes_ID},                -- bigint
     @FundDate='{EscapeSql(Model.FundDate)}' -- varchar(20)");
             return ret;
@@ -45,7 +46,7 @@ namespace Calritra.Hrm.Domains.Repositories
         }
         public List<TjResultSql> FundEdit(FundEdit Model)
         {
-            var ret = new DapperRepo <TjResultSql, TjResultSql>(appSettings).Query($"EXEC Samoon.FundEdit\r\n    @CurrentUserId={Model.CurrentUserId},     -- int\r\n    @FundDesc='{EscapeSql(Model.FundDesc)}',         -- varchar(max)\r\n    @MainAccount_ID={Model.MainAccount_ID},    -- bigint\r\n    @DepartmentInfo_ID={Model.DepartmentInfo_ID}, -- bigint\r\n    @FundPrice={Model.FundPrice},      -- decimal(18, 3)\r\n    @FundTypes_ID={Model.FundTypes_ID},      -- bigint\r\n    @FundDate='{EscapeSql(Model.FundDate)}',         -- varchar(20)\r\n    @Funds_ID={Model.Funds_ID}           -- bigint");
+            var ret = new DapperRepo <TjResultSql, TjResultSql>(appSettings).Query($"EXEC Samoon.FundEdit\r\n    @CurrentUserId={Model.CurrentUserId},     -- int\r\n    @FundDesc='{EscapeSql(Model.FundDesc)}',         -- varchar(max)\r\n    @MainAccount_ID={Model.MainAccount_ID},    -- bigint\r\n    @DepartmentInfo_ID={Model.DepartmentInfo_ID}, -- bigint\r\n    @FundPrice={Model.FundPrice.ToString(CultureInfo.InvariantCulture)},      -- decimal(18, 3)\r\n    @FundTypes_ID={Model.FundTypes_ID},      -- bigint\r\n    @FundDate='{EscapeSql(Model.FundDate)}',         -- varchar(20)\r\n    @Funds_ID={Model.Funds_ID}           -- bigint");
             return ret;
         }
         public List<FundRemainBalance> FundRemainBalance(long currentUserId)

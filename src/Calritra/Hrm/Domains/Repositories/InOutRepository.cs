@@ -32,8 +32,8 @@ namespace Calritra.Hrm.Domains.Repositories
                                   @ToDate = '{EscapeSql(Model.ToDate)}',    -- date
                                   @FromTime = {Model.FromTime.NullIfEmpty()},    -- time(7)
                                   @ToTime = {Model.ToTime.NullIfEmpty()},      -- time(7)
-                                  @EmployeeDesc = '{EscapeSql(Model.EmployeeDesc)}',       -- nvarchar(max)
-                                  @Destination = '{EscapeSql(Model.Destination)}',        -- nvarchar(max)
+                                  @EmployeeDesc = N'{EscapeSql(Model.EmployeeDesc)}',       -- nvarchar(max)
+                                  @Destination = N'{EscapeSql(Model.Destination)}',        -- nvarchar(max)
                                   @RequestTypeForm = '{EscapeSql(Model.RequestTypeForm)}',     -- varchar(100)
                                   @ReplacePersonInfo_ID = {Model.ReplacePersonInfo_ID.NullIfNull()}; -- int");
 
@@ -121,7 +121,7 @@ namespace Calritra.Hrm.Domains.Repositories
         {
             new DapperRepo <object, object>(appSettings).Query(@$"EXEC Samoon.AddVacationRequestToInOut @CurrentUserID = {Model.CurrentUserID},       -- int
                                       @VacationRequest_ID = {Model.VacationRequest_ID},  -- bigint
-                                      @IsOk = {Model.IsOk},             -- bit
+                                      @IsOk = {Model.IsOk?.ToString() ?? "null"},             -- bit
                                       @ManagerDesc = {Model.ManagerDesc.NullIfEmpty()},       -- nvarchar(max)
                                       @Fromdate = {Model.Fromdate.NullIfEmpty()}, -- date
                                       @ToDate = {Model.ToDate.NullIfEmpty()},   -- date

@@ -59,10 +59,10 @@ namespace Calritra.Hrm.Domains.Repositories
             var result = new List<TjResultSql>();
             foreach (var PF in Model)
             {
-                result = DapperRepo.Query(@$"EXEC Store.ShopEvaluationPeriodDetailsUpdate
+                result.AddRange(DapperRepo.Query(@$"EXEC Store.ShopEvaluationPeriodDetailsUpdate
     @ItemScore={PF.ItemScore},                      -- int
     @ShopEvaluationPeriodDetails_ID={PF.ShopEvaluationPeriodDetails_ID}, -- int
-    @CurrentUserId={PF.CurrentUserId}                   -- int");
+    @CurrentUserId={PF.CurrentUserId}                   -- int"));
             };
             return result;
         }
