@@ -46,7 +46,15 @@ namespace Calritra.Hrm.Domains.Repositories
         }
         public List<TjResultSql> FundEdit(FundEdit Model)
         {
-            var ret = new DapperRepo <TjResultSql, TjResultSql>(appSettings).Query($"EXEC Samoon.FundEdit\r\n    @CurrentUserId={Model.CurrentUserId},     -- int\r\n    @FundDesc='{EscapeSql(Model.FundDesc)}',         -- varchar(max)\r\n    @MainAccount_ID={Model.MainAccount_ID},    -- bigint\r\n    @DepartmentInfo_ID={Model.DepartmentInfo_ID}, -- bigint\r\n    @FundPrice={Model.FundPrice.ToString(CultureInfo.InvariantCulture)},      -- decimal(18, 3)\r\n    @FundTypes_ID={Model.FundTypes_ID},      -- bigint\r\n    @FundDate='{EscapeSql(Model.FundDate)}',         -- varchar(20)\r\n    @Funds_ID={Model.Funds_ID}           -- bigint");
+            var ret = new DapperRepo <TjResultSql, TjResultSql>(appSettings).Query(@$"EXEC Samoon.FundEdit
+    @CurrentUserId={Model.CurrentUserId},     -- int
+    @FundDesc='{EscapeSql(Model.FundDesc)}',         -- varchar(max)
+    @MainAccount_ID={Model.MainAccount_ID},    -- bigint
+    @DepartmentInfo_ID={Model.DepartmentInfo_ID}, -- bigint
+    @FundPrice={Model.FundPrice.ToString(CultureInfo.InvariantCulture)},      -- decimal(18, 3)
+    @FundTypes_ID={Model.FundTypes_ID},      -- bigint
+    @FundDate='{EscapeSql(Model.FundDate)}',         -- varchar(20)
+    @Funds_ID={Model.Funds_ID}           -- bigint");
             return ret;
         }
         public List<FundRemainBalance> FundRemainBalance(long currentUserId)
