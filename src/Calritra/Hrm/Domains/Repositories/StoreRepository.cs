@@ -55,15 +55,15 @@ namespace Calritra.Hrm.Domains.Repositories
         }
         public List<TjResultSql> SaveEvalResponce(List<ShopEvaluationTemplateDetails> Model)
         {
-            var DapperRepo = new DapperRepo <TjResultSql, TjResultSql>(appSettings);
+            var repo = new DapperRepo <TjResultSql, TjResultSql>(appSettings);
             var result = new List<TjResultSql>();
-            foreach (var PF in Model)
+            foreach (var detail in Model)
             {
-                result.AddRange(DapperRepo.Query(@$"EXEC Store.ShopEvaluationPeriodDetailsUpdate
-    @ItemScore={PF.ItemScore},                      -- int
-    @ShopEvaluationPeriodDetails_ID={PF.ShopEvaluationPeriodDetails_ID}, -- int
-    @CurrentUserId={PF.CurrentUserId}                   -- int"));
-            };
+                result.AddRange(repo.Query(@$"EXEC Store.ShopEvaluationPeriodDetailsUpdate
+    @ItemScore={detail.ItemScore},                      -- int
+    @ShopEvaluationPeriodDetails_ID={detail.ShopEvaluationPeriodDetails_ID}, -- int
+    @CurrentUserId={detail.CurrentUserId}                   -- int"));
+            }
             return result;
         }
         public List<TjResultSql> FinalizedEval(FinalizeEvalParam Model)
